@@ -95,7 +95,7 @@ public class Host {
 		Console.WriteLine("time {0}, panels {1}, {2}, {3}, {4}\ndog {5} heading {6:F1}, speed {7}, cart {8} velocity {9} asleep {10}",
 			Time.timeScale, string.Join(" ", Enumerable.Range(0, 8).Where(a => game.panels[a].activeSelf)), game.objective_text.text,
 			game.tilt_image.sprite.name, game.button_image.sprite.name, dog.transform.position, dog.transform.eulerAngles.y,
-			string.Join(" ", game.player.GetComponent<DogController>().dogs.Select(d => d.GetComponent<Animator>().GetFloat("speed"))),
+			string.Join(" ", dog.GetComponent<DogController>().dogs.Select(d => d.GetComponent<Animator>().GetFloat("speed"))),
 			cart.transform.localPosition, rb.velocity, rb.IsSleeping());
 		if (game.panels[1].activeSelf)
 			Console.WriteLine("star {0} shown, time {1}", Array.FindIndex(complete.star_objects, o => o.activeSelf) + 1, complete.timer_text.text);
