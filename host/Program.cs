@@ -31,8 +31,9 @@ public class Host {
 		dog = Add();
 		dog.AddComponent<Rigidbody>();
 		dog.AddComponent<DogController1>().levels = new[] { 10, 20, 30 }.Select(t => new LevelManager { timer = t }).ToArray();
-		dog.AddComponent<DogController>().dogs = new[] { Add(dog), Add(dog) };
-		foreach (GameObject d in scene.Skip(1)) {
+		DogController drive = dog.AddComponent<DogController>();
+		drive.dogs = new[] { Add(dog), Add(dog) };
+		foreach (GameObject d in drive.dogs) {
 			d.AddComponent<Animator>();
 			d.AddComponent<DogAnimaterController>();
 		}
