@@ -170,7 +170,7 @@ public class GameManager : MonoBehaviour {
     public void Reset() {
         min_distance = 999f;
         for (int a = 0; a < waypoints.Length; a++) {
-            float b = Vector3.Distance(player.transform.position, waypoints[a].transform.localPosition);
+            float b = Vector3.Distance(player.transform.position, waypoints[a].transform.position);
             if (min_distance > b) {
                 min_distance = b;
                 index = a;

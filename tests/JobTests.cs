@@ -93,8 +93,9 @@ public class JobTests {
 
 	[Fact]
 	public void ResetPutsThePlayerOnTheNearestWaypoint() {
+		host.game.waypoint_container.transform.Rotate(0, 180, 0);
 		Do("click ok", "run 200 UpArrow", "reset");
-		Assert.Equal(new Vector3(20, 0, 50), host.dog.transform.position);
+		Assert.Equal(Vector3.zero, host.dog.transform.position);
 	}
 
 	[Theory]
