@@ -21,7 +21,7 @@ public class CartCollider : MonoBehaviour {
         gameObject.GetComponent<Rigidbody>().velocity = Vector3.zero;
         gameObject.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
         gameObject.GetComponent<Rigidbody>().Sleep();
-        gameObject.transform.localPosition = new Vector3(0f,0f,0f);
+        gameObject.transform.localPosition = Vector3.zero;
     }
 
     public void OnCollisionStay(Collision other) {
@@ -29,13 +29,13 @@ public class CartCollider : MonoBehaviour {
         gameObject.GetComponent<Rigidbody>().velocity = Vector3.zero;
         gameObject.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
         gameObject.GetComponent<Rigidbody>().Sleep();
-        gameObject.transform.localPosition = new Vector3(0f,0f,0f);
+        gameObject.transform.localPosition = Vector3.zero;
     }
 
     public void OnCollisionExit(Collision other) {
         // Leaving a contact resets only the position, since velocity was already zeroed while
         // touching.
-        gameObject.transform.localPosition = new Vector3(0f,0f,0f);
+        gameObject.transform.localPosition = Vector3.zero;
     }
 
 }
